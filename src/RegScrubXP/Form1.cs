@@ -1049,7 +1049,7 @@ namespace RegScrubXP
 			if( !UserClick && DontDeleteKeyAL.Contains(StrArgs[1]) ) return;
 
 			// Key isn't listed in the exclusions file
-			if( !ExclusionsAL.Contains( StrArgs[1].Replace("    v>    ", "") ) )
+			if( !ExclusionsAL.Contains( StrArgs[1] ) )
 			{
 				if( pScan )
 				{

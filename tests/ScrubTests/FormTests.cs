@@ -20,6 +20,15 @@ namespace ScrubTests
 		}
 
 		[Fact]
+		public void ExitClosesTheWindow()
+		{
+			Form1 F = Start();
+
+			Click(F, "ExitLbl", false);
+			Until(() => F.IsDisposed, "Form1 to close");
+		}
+
+		[Fact]
 		public void OptionsWritesBoxesAndKeysOnOkAndNothingOnCancel()
 		{
 			File.WriteAllLines("CustomKeys.txt", new[] { "1" + CU + "Kept", "0" + CU + "Skipped" });

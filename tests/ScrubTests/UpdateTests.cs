@@ -8,7 +8,7 @@ using RegScrubXP;
 
 namespace ScrubTests
 {
-	// Update against the update site's stand-in, and Browse F against Explorer.exe's (stubs/)
+	// Update against the update site's stand-in, and RegEdit and Browse F and K against their programs' (stubs/)
 	public class UpdateTests : GuiTest
 	{
 		string Site = Path.Combine(Path.GetTempPath(), "update-site-" + Guid.NewGuid());
@@ -67,7 +67,7 @@ namespace ScrubTests
 		}
 
 		[Fact]
-		public void BrowseFOpensExplorerOnTheFolderOfTheSelectedProblemsFile()
+		public void BrowseAndRegEditStartTheirProgramsOnTheSelectedRow()
 		{
 			string Log = Path.GetTempFileName();
 			Environment.SetEnvironmentVariable("STUBS_LOG", Log);
@@ -77,9 +77,12 @@ namespace ScrubTests
 			Run(F, "ScanLbl");
 			Select(F, R => true);
 
-			Click(F, "FLbl");
+			foreach( string L in new[] { "FLbl", "KLbl", "RegEditLbl" } ) Click(F, L);
 
-			Until(() => File.ReadAllText(Log).Contains("Explorer.exe C:/Missing/Dir"), "Explorer.exe's stand-in");
+			Until(() => File.ReadAllLines(Log).Length == 3, "the programs' stand-ins");
+			Assert.Contains("Explorer.exe C:/Missing/Dir", File.ReadAllLines(Log));// The file's folder
+			Assert.Contains(File.ReadAllLines(Log), L => L.StartsWith("RegEditx.exe HKEY_LOCAL_MACHINE"));// Mono drops the key's backslashes
+			Assert.Contains("regEdit.exe ", File.ReadAllLines(Log));
 		}
 	}
 }

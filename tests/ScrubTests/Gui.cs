@@ -51,18 +51,17 @@ namespace ScrubTests
 		// Options.txt, one character a line
 		public static void Options(string Lines) { File.WriteAllLines("Options.txt", Lines.Select(C => C.ToString())); }
 
-		public static RegistryKey Key(string Full)
-		{
-			RegistryKey Hive = Full.StartsWith("HKEY_CURRENT_USER") ? Registry.CurrentUser : Registry.LocalMachine;
-			return Hive.CreateSubKey(Full.Substring(Full.IndexOf('\\') + 1));
-		}
+		// The hive a full key names, and the key under it
+		static RegistryKey Hive(string Full) { return Full.StartsWith("HKEY_CURRENT_USER") ? Registry.CurrentUser : Registry.LocalMachine; }
+		static string Sub(string Full) { return Full.Substring(Full.IndexOf('\\') + 1); }
+
+		public static RegistryKey Key(string Full) { return Hive(Full).CreateSubKey(Sub(Full)); }
 
 		public static void Set(string Full, string Name, object Value) { using( RegistryKey K = Key(Full) ) K.SetValue(Name, Value); }
 
 		public static bool Exists(string Full, string Name = null)
 		{
-			RegistryKey Hive = Full.StartsWith("HKEY_CURRENT_USER") ? Registry.CurrentUser : Registry.LocalMachine;
-			RegistryKey K = Hive.OpenSubKey(Full.Substring(Full.IndexOf('\\') + 1));
+			RegistryKey K = Hive(Full).OpenSubKey(Sub(Full));
 			return K != null && (Name == null || K.GetValueNames().Contains(Name));
 		}
 

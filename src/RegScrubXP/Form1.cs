@@ -131,11 +131,10 @@ namespace RegScrubXP
 				ExitLbl.Left = 1111;
 				ExitLbl.Top  = 767;
 				ExitLbl.Text = "Cancel";
-
-				Cancelled = false;
 			}
 			else ScanRepairLbl.Text = "Re-Scanning:";
 
+			Cancelled = false;
 			ReviewMode = false;
 			LoadExclusionsFromFile();
 			SectionAL.Clear();
@@ -1157,7 +1156,7 @@ namespace RegScrubXP
 				// Add to CantDeleted list if it isn't there
 				if( RK != null )
 				{
-					if( !CantDeleteAL.Contains(RK) ) CantDeleteAL.Add(RK);
+					if( !CantDeleteAL.Contains(pKey) ) CantDeleteAL.Add(pKey);
 				}
 				else
 				{
@@ -1243,7 +1242,7 @@ namespace RegScrubXP
 					{
 						pAL.Clear();// No entry in file if wasn't deleted
 						// Add to CantDeleted list if it isn't there
-						if( !CantDeleteAL.Contains(RK) ) CantDeleteAL.Add(RK);
+						if( !CantDeleteAL.Contains(pKey) ) CantDeleteAL.Add(pKey);
 					}
 				}
 			}
@@ -1253,7 +1252,7 @@ namespace RegScrubXP
 				// Add to CantDeleted list if it isn't there
 				if( RK != null )
 				{
-					if( !CantDeleteAL.Contains(RK) ) CantDeleteAL.Add(RK);
+					if( !CantDeleteAL.Contains(pKey) ) CantDeleteAL.Add(pKey);
 				}
 				else
 				{
@@ -1972,7 +1971,7 @@ namespace RegScrubXP
 					}
 
 					// Make a backup copy in case someone wants to downgrade
-					File.Copy(FileS[0], FileS[0] + ".save");
+					File.Copy(FileS[0], FileS[0] + ".save", true);
 					MessageBox.Show("The download was successful!\n\nThe name of the new installation program is: " + InstallFName +
 					                "\n\nUninstall the previous version of RegScrubXP before installing this new version.\n\n" +
 					                "Notes about the update can be found in " + InstallFName.Replace(".exe","-Notes.txt"), "RegScrubXP", MessageBoxButtons.OK, MessageBoxIcon.Information);

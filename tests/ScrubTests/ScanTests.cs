@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -59,6 +60,28 @@ namespace ScrubTests
 		}
 
 		[Fact]
+		public void RepairAfterACancelledScanReScansInFull()
+		{
+			Options("110000000000000000000");
+			for( int i = 0; i < 300; i++ ) Set(LM + @"Classes\CLSID\{" + i + @"}\InProcServer32", "", @"C:\Missing\a.dll");
+			Form1 F = Start();
+			Click(F, "ScanLbl");
+			Until(() => On(F, () => Get<int>(F, "Problems")) > 0, "a problem");
+			Click(F, "ExitLbl");
+			Assert.Equal("Scan cancelled by user.", Answer("OK"));
+			Idle(F);
+			string Found = Rows(F)[0].Split('|')[1];
+			Set(LM + @"Classes\Some.Prog\CLSID", "", Found.Substring(Found.LastIndexOf('\\') + 1));// Broken once Found goes
+
+			Click(F, "SelectAllLbl");
+			Run(F, "DeleteLbl");
+
+			Assert.DoesNotContain(OpenForms(), B => B.GetType().Name == "MessageBoxForm");
+			Assert.False(Exists(LM + @"Classes\Some.Prog"));
+			Assert.Empty(Rows(F));
+		}
+
+		[Fact]
 		public void ReviewListsEachSectionAndTheCheckedCustomKeys()
 		{
 			Set(LM + @"Vendor\App", "Version", "1");
@@ -108,6 +131,28 @@ namespace ScrubTests
 			string Archive = File.ReadAllText(Directory.GetFiles(".", "*.rsf").Single());
 			Assert.Contains("OpenSubKeyk" + Clsid, Archive, StringComparison.OrdinalIgnoreCase);
 			Assert.Contains("OpenSubKeyk" + LM + @"Classes\Some.Prog", Archive, StringComparison.OrdinalIgnoreCase);
+		}
+
+		[Fact]
+		public void RepairOfAKeyThatCannotBeDeletedExcludesItByName()
+		{
+			Options("100000000000000000000");
+			Set(Clsid + @"\InProcServer32", "", @"C:\Missing\a.dll");
+			string Stuck = Path.Combine(Directory.GetDirectories(Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"), Clsid.Substring(Clsid.LastIndexOf('\\') + 1), SearchOption.AllDirectories).Single(), "stuck");
+			File.WriteAllText(Stuck, "");
+			Func<string, int> Chattr = A => { Process P = Process.Start("chattr", A + " " + Stuck); P.WaitForExit(); return P.ExitCode; };
+			Assert.Equal(0, Chattr("+i"));// Not even root can remove the file, and so the key's folder
+			try
+			{
+				Form1 F = Start();
+				Run(F, "ScanLbl");
+				Select(F, R => true);
+				Run(F, "DeleteLbl");
+
+				Assert.True(Exists(Clsid));
+				Assert.Equal(new[] { Clsid }, File.ReadAllLines("Exclusions.txt"));
+			}
+			finally { Chattr("-i"); }
 		}
 
 		[Fact]

@@ -50,6 +50,20 @@ namespace ScrubTests
 		}
 
 		[Fact]
+		public void UpdateASecondTimeDownloadsAgainOverTheFirstBackup()
+		{
+			Serve("5.2");
+			Form1 F = Start();
+
+			for( int i = 0; i < 2; i++ )
+			{
+				Click(F, "UpdateLbl", false);
+				Answer("Yes");
+				Assert.StartsWith("The download was successful!", Answer("OK"));
+			}
+		}
+
+		[Fact]
 		public void UpdateSaysWhenTheVersionIsTheLatestOrTheSiteDoesNotAnswer()
 		{
 			Serve("5.1");

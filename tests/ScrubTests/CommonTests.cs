@@ -52,6 +52,8 @@ namespace ScrubTests
 			Assert.True(ldCommon.ReadFromFile(F, out First, false));
 			Assert.Equal("new", First);
 
+			Assert.False(ldCommon.WriteToFile(Path.Combine(F + ".missing", "x"), "x", false, false));// No such folder
+
 			string Missing;
 			Assert.True(ldCommon.ReadFromFile(F + ".missing", out Missing, false));
 			Assert.Null(Missing);

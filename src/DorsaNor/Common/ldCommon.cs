@@ -252,7 +252,7 @@ namespace DorsaNor.Common {
            MessageBox.Show("Error: Could not find the directory: " + FileName);
            }//if(DisplayErr)
          else {
-           ret = true;
+           ret = false;
            }//else {
          }//catch(DirectoryNotFoundException) {
        catch(Exception ex) {
@@ -353,6 +353,9 @@ namespace DorsaNor.Common {
          poscount++;
          }//while(c >= 0)
 
+       // A minus sign takes no comma after it. Example: "-123456" gives "-123,456".
+       tmpStr = tmpStr.Replace("-,", "-");
+
        // Num must be at least one character long. An empty string leaves tmpStr null, so indexing
        // it throws.
        if(tmpStr[0] == ',') {
@@ -399,6 +402,7 @@ namespace DorsaNor.Common {
          }//while(c >= 0)
 
        // A leading '.' such as ".5" leaves tmpStr null here, so indexing it throws.
+       tmpStr = tmpStr.Replace("-,", "-");// A minus sign takes no comma after it
        if(tmpStr[0] == ',') {
          tmpStr3 = tmpStr.Remove(0,1);
          }//if(tmpStr[0] == ',')
@@ -414,7 +418,7 @@ namespace DorsaNor.Common {
 
      //convert a decimal to a currency string
      public static String DecimalToCurrencyStr(decimal num) {
-       string tmpStr = num.ToString();
+       string tmpStr = num.ToString(System.Globalization.CultureInfo.InvariantCulture);// Always a '.' before the fraction
        // Trim returns a new string, so tmpStr itself is unchanged by this line.
        tmpStr.Trim();
        // When tmpStr has no '.', pos is -1 and locphase is Length+1; the pos == -1 test below
@@ -449,12 +453,12 @@ namespace DorsaNor.Common {
      public static decimal CurrencyStrToDecimal(string num) {
        decimal ret = decimal.Zero;
        // Only text holding a '$' is converted, and the first character is dropped whether or not
-       // it is the '$'. Text with no '$' returns zero. Convert.ToDecimal uses the current culture
-       // and throws on text it can't parse.
+       // it is the '$'. Text with no '$' returns zero. Convert.ToDecimal reads a '.' before the
+       // fraction, as DecimalToCurrencyStr writes it, and throws on text it can't parse.
        int pos = num.IndexOf("$", 0, num.Length);
        if(pos != -1) {
          string tmpstr = num.Remove(0,1);
-         ret = Convert.ToDecimal(tmpstr);
+         ret = Convert.ToDecimal(tmpstr, System.Globalization.CultureInfo.InvariantCulture);
          }//if(pos != -1) {
 
        return ret;

@@ -96,8 +96,6 @@ namespace RegScrubXP
 			string[] Options = File.ReadAllLines("Options.txt");
 			if( Program.bootup && Options[20] == "1" )
 			{
-				if( File.Exists("Exclusions.txt") ) File.Delete("Exclusions.txt");
-
 				RunAuto = true;
 				this.WindowState = FormWindowState.Minimized;
 				ScanLbl_MouseDown(null, null);
@@ -1222,7 +1220,14 @@ namespace RegScrubXP
 						{
 							foreach( string S in V )
 							{
-								DelVal(RK.ToString(), ref pAL, RK.ToString(), S);
+								ArrayList ValAL = new ArrayList();// Its own list: a value that can't be deleted clears only its lines
+								DelVal(RK.ToString(), ref ValAL, RK.ToString(), S);
+								pAL.AddRange(ValAL);
+								if( ValAL.Count == 0 )// Neither deleted nor archived, so the tree stays
+								{
+									if( !CantDeleteAL.Contains(pKey) ) CantDeleteAL.Add(pKey);
+									return;
+								}
 							}
 						}
 
@@ -1513,6 +1518,7 @@ namespace RegScrubXP
 		{
 			StringBuilder longPath = new StringBuilder(255);
 			int    Len = GetLongPathName(pShortName, longPath, longPath.Capacity);
+			if( Len == 0 ) return pShortName;// Not found: the callers then report the missing file
 			return longPath.ToString();
 		}
 
@@ -1945,7 +1951,7 @@ namespace RegScrubXP
 
 			Cursor.Current = Cursors.Default;
 
-			if( Convert.ToInt32(URLNumStr) > Convert.ToInt32(CurVerNumStr) )
+			if( new Version(URLSArray[0]) > new Version(CurVerNumStrWDs) )
 			{
 				DialogResult DR = MessageBox.Show("You have version: " + CurVerNumStrWDs + "\n" + "The latest version is: " + URLSArray[0] +
 				                                  "\n\nWould you like to download the latest version?", "RegScrubXP", MessageBoxButtons.YesNo, MessageBoxIcon.Question);

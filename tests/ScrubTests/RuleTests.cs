@@ -25,7 +25,7 @@ namespace ScrubTests
 			Set(Clsid + Id(1) + @"}\InProcServer32", "", @"C:\Missing\a.dll");
 			Set(Clsid + Id(2) + @"}\InProcServer32", "", @"C:/Missing/b.dll");// A "/"
 			Set(Clsid + Id(3) + @"}\InProcServer32", "", @"Missing\c.dll");// No drive letter
-			Set(Clsid + Id(4) + @"}\InProcServer32", "", @"C:\PROGRA~1\short.dll");// No long name: passed by, and the scan goes on
+			Set(Clsid + Id(4) + @"}\InProcServer32", "", @"C:\PROGRA~1\short.dll");// A short name with no long one: missing too
 			Set(Clsid + Id(5) + @"}\LocalServer32", "", "\"C:\\Missing\\d.exe\" -Automation");
 			Set(LM + @"Classes\ProgA\CLSID", "", "{" + Id(2) + "}");
 			Set(LM + @"Classes\ProgB\CLSID", "", Id(3));// No braces
@@ -34,6 +34,7 @@ namespace ScrubTests
 			Assert.Equal(new[]
 			{
 				"CLSID|" + Clsid + Id(1) + @"}|References file C:\Missing\a.dll that does not exist.",
+				"CLSID|" + Clsid + Id(4) + @"}|References file C:\PROGRA~1\short.dll that does not exist.",
 				"CLSID|" + Clsid + Id(5) + @"}|References file C:\Missing\d.exe that does not exist.",
 				@"COM|HKEY_LOCAL_MACHINE\Software\Classes\progc|References class id {99999999-0000-0000-0000-000000000000} that does not exist."
 			}, Scan("110000000000000000000"));

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 using RegScrubXP;
 
@@ -156,6 +157,23 @@ namespace ScrubTests
 		}
 
 		[Fact]
+		public void RepairLeavesAKeyThatHoldsAValueItCannotArchiveAndExcludesIt()
+		{
+			Options("100000000000000000000");
+			Set(Clsid, "Name", "kept");
+			Set(Clsid + @"\InProcServer32", "", @"C:\Missing\a.dll");
+			using( RegistryKey K = Key(Clsid + @"\InProcServer32") ) K.SetValue("Big", 12345678901L, RegistryValueKind.QWord);// A kind DelVal does not archive
+			Form1 F = Start();
+			Run(F, "ScanLbl");
+			Select(F, R => true);
+			Run(F, "DeleteLbl");
+
+			Assert.True(Exists(Clsid + @"\InProcServer32", "Big"));
+			Assert.Contains(Clsid, File.ReadAllLines("Exclusions.txt"));
+			Assert.Contains("Valuekept", File.ReadAllText(Directory.GetFiles(".", "*.rsf").Single()));// The value it did delete
+		}
+
+		[Fact]
 		public void RepairInReviewModeAsksFirstAndNoDeletesNothing()
 		{
 			string Urls = CU + @"Microsoft\Internet Explorer\TypedURLs";
@@ -232,9 +250,14 @@ namespace ScrubTests
 		{
 			Options("100000000000000000001");
 			Set(Clsid + @"\InProcServer32", "", @"C:\Missing\a.dll");
+			string Excluded = LM + @"Classes\CLSID\{2}";
+			Set(Excluded + @"\InProcServer32", "", @"C:\Missing\b.dll");
+			File.WriteAllLines("Exclusions.txt", new[] { Excluded });
 
 			Form1 F = Start(true);
 			Until(() => F.IsDisposed, "Form1 to close");
+			Assert.True(Exists(Excluded));
+			Assert.Equal(new[] { Excluded }, File.ReadAllLines("Exclusions.txt"));
 
 			Assert.Equal(FormWindowState.Minimized, LoadedState);
 			Assert.False(Exists(Clsid));

@@ -26,8 +26,8 @@ namespace ScrubTests
 
 		public override void Dispose()
 		{
-			base.Dispose();
-			if( Server != null && !Server.HasExited ) Server.Kill();
+			try { base.Dispose(); }
+			finally { if( Server != null && !Server.HasExited ) Server.Kill(); }// Else it holds the output open
 		}
 
 		[Fact]
@@ -73,6 +73,9 @@ namespace ScrubTests
 
 			Click(F, "UpdateLbl", false);
 			Assert.Equal("You have the latest version: 5.1", Answer("OK"));
+			File.WriteAllText(Path.Combine(Site, "RegScrubXP", "ViewCurVer.txt"), "4.10\n");// Older, though 410 is more than 51
+			Click(F, "UpdateLbl", false);
+			Assert.Equal("You have the latest version: 4.10", Answer("OK"));
 
 			Server.Kill();
 			Server.WaitForExit();

@@ -1939,7 +1939,6 @@ namespace RegScrubXP
 			}
 
 			string[] URLSArray = File.ReadAllLines("ViewCurVer.txt");
-			string URLNumStr   = URLSArray[0].Replace(".","");
 
 			// Get current version
 			string[] FileS = Directory.GetFiles( ".", "RegScrubXP*.exe" );
@@ -1947,7 +1946,6 @@ namespace RegScrubXP
 			string CurVerNumStr = FileS[0].Substring(FileS[0].IndexOf("-v") + 2);
 			CurVerNumStr = CurVerNumStr.Replace(".exe", "");
 			string CurVerNumStrWDs = CurVerNumStr;
-			CurVerNumStr = CurVerNumStr.Replace(".","");
 
 			Cursor.Current = Cursors.Default;
 

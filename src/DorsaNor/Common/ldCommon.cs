@@ -353,11 +353,9 @@ namespace DorsaNor.Common {
          poscount++;
          }//while(c >= 0)
 
-       // A minus sign takes no comma after it. Example: "-123456" gives "-123,456".
-       tmpStr = tmpStr.Replace("-,", "-");
-
-       // Num must be at least one character long. An empty string leaves tmpStr null, so indexing
+       // Num must be at least one character long. An empty string leaves tmpStr null, so using
        // it throws.
+       tmpStr = tmpStr.Replace("-,", "-");// A minus sign takes no comma after it: "-123456" gives "-123,456"
        if(tmpStr[0] == ',') {
          tmpStr2 = tmpStr.Remove(0,1);
          }//if(tmpStr[0] == ',')
@@ -401,7 +399,7 @@ namespace DorsaNor.Common {
          poscount++;
          }//while(c >= 0)
 
-       // A leading '.' such as ".5" leaves tmpStr null here, so indexing it throws.
+       // A leading '.' such as ".5" leaves tmpStr null here, so using it throws.
        tmpStr = tmpStr.Replace("-,", "-");// A minus sign takes no comma after it
        if(tmpStr[0] == ',') {
          tmpStr3 = tmpStr.Remove(0,1);

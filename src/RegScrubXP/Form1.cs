@@ -1061,7 +1061,7 @@ namespace RegScrubXP
 
 		private void DeleteKeyorValue(string pKey)
 		{
-			ArrayList SectionAL  = new ArrayList();
+			ArrayList ArchiveLinesAL = new ArrayList();
 			string pKeyNoVal     = pKey; // If a value is indicated, the key name without it is used for the deletion
 			string pValName      = null;
 			if( pKey.Contains("    v>    ") )
@@ -1073,10 +1073,10 @@ namespace RegScrubXP
 				pKeyNoVal = pKey.Substring(0, pKey.IndexOf("    v>    ")); 
 			}
 
-			if( pKey.Contains("    v>    ") ) DelVal(pKey, ref SectionAL, pKeyNoVal, pValName);
-			else                            DelKey(pKey, ref SectionAL);
+			if( pKey.Contains("    v>    ") ) DelVal(pKey, ref ArchiveLinesAL, pKeyNoVal, pValName);
+			else                            DelKey(pKey, ref ArchiveLinesAL);
 
-			foreach(string s in SectionAL) ArchiveAL.Add(s);
+			foreach(string s in ArchiveLinesAL) ArchiveAL.Add(s);
 		}
 
 		private void DelVal(string pKey, ref ArrayList pAL, string pArchiveKey, string pValueName)
@@ -1319,8 +1319,8 @@ namespace RegScrubXP
 
  		private void GetAllKeys(bool pLM, bool pDeepScan, string pKey)
  		{
-			string local_PKeyLower = pKey.ToLower();
-			if( pDeepScan && (local_PKeyLower.Contains(@"software\classes\appid") || local_PKeyLower.Contains(@"software\classes\filetype") || local_PKeyLower.Contains(@"software\classes\interface")) ) return;
+			string pKeyLower = pKey.ToLower();
+			if( pDeepScan && (pKeyLower.Contains(@"software\classes\appid") || pKeyLower.Contains(@"software\classes\filetype") || pKeyLower.Contains(@"software\classes\interface")) ) return;
 
 			try
 			{

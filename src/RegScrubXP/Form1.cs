@@ -1352,7 +1352,7 @@ namespace RegScrubXP
 		{
 		  foreach( string a in LMKeysAL )
 		  {
-		    string pLMKey = a; pLMKey = pLMKey.Replace(@"HKEY_LOCAL_MACHINE\", "");
+		    string pLMKey = a.Replace(@"HKEY_LOCAL_MACHINE\", "");
 				RegistryKey RK        = Registry.LocalMachine.OpenSubKey(pLMKey);
 				string[]    ValueNameS = RK.GetValueNames();
 				foreach( string b in ValueNameS )
@@ -1413,7 +1413,7 @@ namespace RegScrubXP
 		  }
 			foreach( string a in CUKeysAL )
 			{
-			  string pCUKey = a; pCUKey = pCUKey.Replace(@"HKEY_CURRENT_USER\", "");
+			  string pCUKey = a.Replace(@"HKEY_CURRENT_USER\", "");
 				RegistryKey RK        = Registry.CurrentUser.OpenSubKey(pCUKey);
 				string[]    ValueNameS = RK.GetValueNames();
 				foreach( string b in ValueNameS )
@@ -1583,11 +1583,9 @@ namespace RegScrubXP
 		public static string GetVal(RegistryKey key, string s, out int pDWord, out string[] pMultiStr, out byte[] pBinary)
 		{
 			string result = null;
-			string[] BlankS = new string[0];
-			byte[] BlankB = new byte[0];
 			pDWord = 0;
-			pMultiStr = BlankS;
-			pBinary = BlankB;
+			pMultiStr = new string[0];
+			pBinary = new byte[0];
 			try 
 			{
 				switch (key.GetValueKind(s).ToString()) // get type of value
@@ -1945,13 +1943,12 @@ namespace RegScrubXP
 			FileS[0] = FileS[0].Replace(@".\", "");
 			string CurVerNumStr = FileS[0].Substring(FileS[0].IndexOf("-v") + 2);
 			CurVerNumStr = CurVerNumStr.Replace(".exe", "");
-			string CurVerNumStrWDs = CurVerNumStr;
 
 			Cursor.Current = Cursors.Default;
 
-			if( new Version(URLSArray[0]) > new Version(CurVerNumStrWDs) )
+			if( new Version(URLSArray[0]) > new Version(CurVerNumStr) )
 			{
-				DialogResult DR = MessageBox.Show("You have version: " + CurVerNumStrWDs + "\n" + "The latest version is: " + URLSArray[0] +
+				DialogResult DR = MessageBox.Show("You have version: " + CurVerNumStr + "\n" + "The latest version is: " + URLSArray[0] +
 				                                  "\n\nWould you like to download the latest version?", "RegScrubXP", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if( DR == DialogResult.Yes )
 				{
@@ -2040,7 +2037,6 @@ namespace RegScrubXP
 
 			DeleteAL.Clear();
 			CantDeleteAL.Clear();
-			System.Windows.Forms.ListView.SelectedIndexCollection SI  = listView1.SelectedIndices;
 			for(int i = 0; i < listView1.Items.Count; i++)
 			{
 				if( listView1.Items[i].Selected ) DeleteAL.Add( listView1.Items[i].SubItems[1].Text );
